@@ -85,10 +85,13 @@ namespace XamRichTextEditor_scroll_buttons
         {
             ScrollBar scrollBar = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
 
+            scroll?.Abort();
             scroll = new Thread(() =>
             {
                 scrolling(scrollBar, "down");
             });
+            scroll.IsBackground = true;
+            (sender as UIElement).CaptureMouse();
             
 
             scroll.Start();
@@ -98,16 +101,20 @@ namespace XamRichTextEditor_scroll_buttons
         private void Button_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
             scroll?.Abort();
+            (sender as UIElement).ReleaseMouseCapture();
         }
 
         private void Button_PreviewMouseDown_1(object sender, MouseButtonEventArgs e)
         {
             ScrollBar scrollBar = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
 
+            scroll?.Abort();
             scroll = new Thread(() =>
             {
                 scrolling(scrollBar, "up");
             });
+            scroll.IsBackground = true;
+            (sender as UIElement).CaptureMouse();
 
 
             scroll.Start();
@@ -117,6 +124,7 @@ namespace XamRichTextEditor_scroll_buttons
         private void Button_PreviewMouseUp_1(object sender, MouseButtonEventArgs e)
         {
             scroll?.Abort();
+            (sender as UIElement).ReleaseMouseCapture();
         }
 
        
