@@ -81,7 +81,7 @@ namespace XamRichTextEditor_scroll_buttons
             }
         }
 
-        private void Button_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        private void DownButton_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             ScrollBar scrollBar = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
 
@@ -98,13 +98,13 @@ namespace XamRichTextEditor_scroll_buttons
            
         }
 
-        private void Button_PreviewMouseUp(object sender, MouseButtonEventArgs e)
+        private void DownButton_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
             scroll?.Abort();
             (sender as UIElement).ReleaseMouseCapture();
         }
 
-        private void Button_PreviewMouseDown_1(object sender, MouseButtonEventArgs e)
+        private void UpButton_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             ScrollBar scrollBar = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
 
@@ -121,7 +121,7 @@ namespace XamRichTextEditor_scroll_buttons
 
         }
 
-        private void Button_PreviewMouseUp_1(object sender, MouseButtonEventArgs e)
+        private void UpButton_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
             scroll?.Abort();
             (sender as UIElement).ReleaseMouseCapture();
