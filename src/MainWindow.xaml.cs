@@ -131,8 +131,8 @@ namespace XamRichTextEditor_scroll_buttons
 
         private void Xrte1_Loaded(object sender, RoutedEventArgs e)
         {
-            ScrollBar scroll = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
-            scroll.ValueChanged += ScrollBar_ValueChanged;
+            ScrollBar scrollBar = Utilities.GetDescendantFromType(xrte1, typeof(System.Windows.Controls.Primitives.ScrollBar), true) as ScrollBar;
+            scrollBar.ValueChanged += ScrollBar_ValueChanged;
             
         }
 
